@@ -1,0 +1,26 @@
+using UnityEngine;
+using TMPro;
+
+/// <summary>
+/// Caches the unit and money components from objects set in the Inspector; both fields must be
+/// assigned or Start throws.
+/// </summary>
+public class PlayerTurn : MonoBehaviour
+{
+    [SerializeField]
+    private GameObject unitSelectmanager;
+    private PlaceManager unitSelectedNumber;  //Player Units
+
+    [SerializeField]
+    private GameObject moneyManager;
+    private MoneyManager playerTotalMoney;  //Player gold count
+
+    private int longevity;
+
+    private void Start()
+    {
+        unitSelectedNumber = unitSelectmanager.GetComponent<PlaceManager>();  //gets player units
+
+        playerTotalMoney = moneyManager.GetComponent<MoneyManager>();    //gets player gold count
+    }
+}
