@@ -88,35 +88,32 @@ public class EnemyTracker : MonoBehaviour
         }
         
         for (int x = 0; x < trackerTextBoxes[direction].Count; x++) {
-            // Without this upgrade nothing is drawn; with it the loop does nothing.
-            if (upgrades.plotUpgradeOne == false) {
-                // Columns 7 and 8 of every row are hidden here.
-                if (x == 8 || x == 17 || x == 26 || x == 35 || x == 7 || x == 16 || x == 25 || x == 34) {
-                    trackerTextBoxes[direction][x].SetActive(false);
-                    continue;
-                }
-                text = trackerTextBoxes[direction][x].GetComponent<TextMeshPro>();
-                // enemyTrackSpawn must have at least as many entries as the box list, since it is
-                // read with the same index.
-                text.SetText(enemyController.enemyTrackSpawn[x].ToString());
-                if (enemyController.enemyTrackSpawn[x] != 0) {//turns on Text if enemyCount != 0
-                    trackerTextBoxes[direction][x].SetActive(true);
-                }
-                else {//turns off Text if enemyCount == 0
-                    trackerTextBoxes[direction][x].SetActive(false);
-                    if (x < 27) {
-                        // An empty slot moves every box below it in its column up one row, e.g. an
-                        // empty slot 2 moves boxes 11, 20 and 29.
-                        trackerTextBoxes[direction][x + 9].transform.localPosition += new Vector3(0, enemyDir, 0);
-                        if (x < 18) {
-                            trackerTextBoxes[direction][x + 18].transform.localPosition += new Vector3(0, enemyDir, 0);
-                            if (x < 9) {
-                                trackerTextBoxes[direction][x + 27].transform.localPosition += new Vector3(0, enemyDir, 0);
-                            }
+            // Without the plot upgrade columns 7 and 8 of every row are hidden; with it all nine are drawn.
+            if (upgrades.plotUpgradeOne == false && (x == 8 || x == 17 || x == 26 || x == 35 || x == 7 || x == 16 || x == 25 || x == 34)) {
+                trackerTextBoxes[direction][x].SetActive(false);
+                continue;
+            }
+            text = trackerTextBoxes[direction][x].GetComponent<TextMeshPro>();
+            // enemyTrackSpawn must have at least as many entries as the box list, since it is
+            // read with the same index.
+            text.SetText(enemyController.enemyTrackSpawn[x].ToString());
+            if (enemyController.enemyTrackSpawn[x] != 0) {//turns on Text if enemyCount != 0
+                trackerTextBoxes[direction][x].SetActive(true);
+            }
+            else {//turns off Text if enemyCount == 0
+                trackerTextBoxes[direction][x].SetActive(false);
+                if (x < 27) {
+                    // An empty slot moves every box below it in its column up one row, e.g. an
+                    // empty slot 2 moves boxes 11, 20 and 29.
+                    trackerTextBoxes[direction][x + 9].transform.localPosition += new Vector3(0, enemyDir, 0);
+                    if (x < 18) {
+                        trackerTextBoxes[direction][x + 18].transform.localPosition += new Vector3(0, enemyDir, 0);
+                        if (x < 9) {
+                            trackerTextBoxes[direction][x + 27].transform.localPosition += new Vector3(0, enemyDir, 0);
                         }
                     }
-                    
                 }
+                
             }
         }
         
