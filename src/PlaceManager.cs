@@ -37,6 +37,8 @@ public class PlaceManager : MonoBehaviour
             TrashCant.main.TrashCan();
         }
         selectedUnit = _selectedUnit;
+        // Choosing a crop clears the trap, and choosing a trap the crop, so the board shows this one.
+        selectedTrap = -1;
         // The info board receives both current choices.
         info.ChangeInfo(selectedUnit, selectedTrap, 0);
     }
@@ -45,6 +47,7 @@ public class PlaceManager : MonoBehaviour
             TrashCant.main.TrashCan();
         }
         selectedTrap = _selectedTrap;
+        selectedUnit = -1;
         info.ChangeInfo(selectedUnit, selectedTrap, 0);
     }
 }
