@@ -9,7 +9,7 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
-        public virtual string name { get; set; }
+        public string name { get; set; }
 
         static bool Gone(Object o) => ReferenceEquals(o, null) || o.destroyed;
         public static bool operator ==(Object a, Object b) => Gone(a) || Gone(b) ? Gone(a) && Gone(b) : ReferenceEquals(a, b);
@@ -79,7 +79,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
-        public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
