@@ -27,7 +27,7 @@ namespace UnityEngine
 
     public class Collision2D { }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     /// <summary>The host sets the key and the wheel for the next frame.</summary>
     public static class Input

@@ -51,9 +51,7 @@ namespace UnityEngine
         /// <summary>Each object of the scene that is active when its turn comes.</summary>
         static IEnumerable<GameObject> Active() => objects.ToArray().Where(go => !go.destroyed && go.activeInHierarchy);
 
-        internal static void Awake(GameObject go) {
-            if (go.activeInHierarchy) Call(go, c => !c.awoken, c => c.awoken = true, "Awake");
-        }
+        internal static void Awake(GameObject go) => Call(go, c => !c.awoken, c => c.awoken = true, "Awake");
 
         static void Call(GameObject go, Func<Component, bool> due, Action<Component> mark, string message) {
             foreach (Component c in go.components.ToArray()) {
