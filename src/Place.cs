@@ -38,9 +38,14 @@ public class Place : MonoBehaviour
         if (TrashCant.main.trashCanning == true)
         {
             Debug.Log("Removed");
+            // A crop's amount is decremented here, as on the expiry and enemy paths.
+            if (unit != null && unit.tag == "crop")
+            {
+                PlaceManager.main.units[currentUnitSelected].amount--;
+            }
             Destroy(unit);
-            // amount is not decremented here, unlike the expiry and enemy paths.
             unitPlaced = 0;
+            return;
         }
         //this makes it so that you need to unit selected in order for unit to be placed
         else if (unitSelectedNumber.selectedUnit != -1)
@@ -132,7 +137,7 @@ public class Place : MonoBehaviour
     //for removing enemies if they go into crops
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.tag == "enemy" && unitPlaced != 0)
+        if (collision.tag == "enemy" && unitPlaced != 0 && unit != null && unit.tag == "crop")
         {
             PlaceManager.main.units[currentUnitSelected].amount--;
             unitPlaced = 0;
