@@ -7,7 +7,7 @@ using UnityEngine;
 public class TrapInteract : MonoBehaviour
 {
    
-    int thisTrap;
+    int defendsAgainst;
     EnemyMove collidedEnemy;
     int trapLife;
 
@@ -18,14 +18,14 @@ public class TrapInteract : MonoBehaviour
     void Awake()
     {
         int x = PlaceManager.main.selectedTrap;
-        thisTrap = PlaceManager.main.traps[x].defendsAgainst;
+        defendsAgainst = PlaceManager.main.traps[x].defendsAgainst;
         trapLife = PlaceManager.main.traps[x].life;
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
         // Non-short-circuit & is harmless here since both sides are plain comparisons.
-        if (collision.tag == "smallEnemy" & thisTrap == 1)
+        if (collision.tag == "smallEnemy" & defendsAgainst == 1)
         {
             collidedEnemy = collision.GetComponent<EnemyMove>();
             // Marks the critter dead before Destroy, which only takes effect at the end of the
@@ -40,7 +40,7 @@ public class TrapInteract : MonoBehaviour
             EnemyController.main.enemiesAlive -= 1;
         }
 
-        else if (collision.tag == "mediumEnemy" & thisTrap == 2)
+        else if (collision.tag == "mediumEnemy" & defendsAgainst == 2)
         {
             collidedEnemy = collision.GetComponent<EnemyMove>();
             collidedEnemy.gameObjectAlive = 0;
@@ -52,7 +52,7 @@ public class TrapInteract : MonoBehaviour
             EnemyController.main.enemiesAlive -= 1;
         }
 
-        else if (collision.tag == "flyingEnemy" & thisTrap == 3)
+        else if (collision.tag == "flyingEnemy" & defendsAgainst == 3)
         {
             collidedEnemy = collision.GetComponent<EnemyMove>();
             collidedEnemy.gameObjectAlive = 0;
@@ -64,7 +64,7 @@ public class TrapInteract : MonoBehaviour
             EnemyController.main.enemiesAlive -= 1;
         }
 
-        else if (collision.tag == "bossEnemy" & thisTrap == 4)
+        else if (collision.tag == "bossEnemy" & defendsAgainst == 4)
         {
             collidedEnemy = collision.GetComponent<EnemyMove>();
             collidedEnemy.gameObjectAlive = 0;
@@ -75,7 +75,7 @@ public class TrapInteract : MonoBehaviour
             EndScreen.main.totalCrittersStopped += 1;
             EnemyController.main.enemiesAlive -= 1;
         }
-        else if ((collision.tag == "smallEnemy" | collision.tag == "mediumEnemy") & thisTrap == 5)
+        else if ((collision.tag == "smallEnemy" | collision.tag == "mediumEnemy") & defendsAgainst == 5)
         {
             collidedEnemy = collision.GetComponent<EnemyMove>();
             collidedEnemy.gameObjectAlive = 0;
