@@ -12,12 +12,12 @@ public class EndTurn : MonoBehaviour
 
     //these are to set selects to back to -1 when said to
     [SerializeField] GameObject placeManager;
-    PlaceManager unitSelectedNumber;
+    PlaceManager placeManagerScript;
     // Start is called before the first frame update
     void Start()
     {
         main = this;
-        unitSelectedNumber = placeManager.GetComponent<PlaceManager>();
+        placeManagerScript = placeManager.GetComponent<PlaceManager>();
         ButtonEnable();
     }
 
@@ -31,7 +31,7 @@ public class EndTurn : MonoBehaviour
         // Disabling also clears the crop and trap selection so nothing is placed afterwards by
         // mistake.
         uiDisabler.SetActive(true);
-        unitSelectedNumber.selectedUnit = -1;
+        placeManagerScript.selectedUnit = -1;
         PlaceManager.main.selectedTrap = -1;
     }
 }

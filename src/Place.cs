@@ -9,7 +9,7 @@ public class Place : MonoBehaviour
     GameObject unit;
 
     [SerializeField] GameObject unitSelectmanager;
-    PlaceManager unitSelectedNumber;
+    PlaceManager placeManager;
 
     [SerializeField] GameObject moneyManager;
     MoneyManager playerTotalMoney;
@@ -25,7 +25,7 @@ public class Place : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        unitSelectedNumber = unitSelectmanager.GetComponent<PlaceManager>();
+        placeManager = unitSelectmanager.GetComponent<PlaceManager>();
         playerTotalMoney = moneyManager.GetComponent<MoneyManager>();
         turn = turnManager.GetComponent<TurnManager>();
         moneyCount = moneyManager.GetComponent<UIMoney>();
@@ -48,7 +48,7 @@ public class Place : MonoBehaviour
             return;
         }
         //this makes it so that you need to unit selected in order for unit to be placed
-        else if (unitSelectedNumber.selectedUnit != -1)
+        else if (placeManager.selectedUnit != -1)
         {
             // One item per plot; an occupied plot ignores the click.
             if (unit != null)
@@ -56,7 +56,7 @@ public class Place : MonoBehaviour
                 return;
             }
             //check if there is enough money to afford the selected crop
-            if (PlaceManager.main.units[unitSelectedNumber.selectedUnit].cost > playerTotalMoney.playertotalMoney)
+            if (PlaceManager.main.units[placeManager.selectedUnit].cost > playerTotalMoney.playertotalMoney)
             {
                 Debug.Log("Not enough money");
                 return;
@@ -64,31 +64,31 @@ public class Place : MonoBehaviour
             Crop unitToBuy = PlaceManager.main.GetSelectedUnit();
             // Crops sit 0.2 units above the plot centre; traps sit on it.
             unit = Instantiate(unitToBuy.prefab, new Vector3(transform.position.x, transform.position.y + .2f, 0), Quaternion.identity);
-            PlaceManager.main.units[unitSelectedNumber.selectedUnit].amount++;
-            playerTotalMoney.playertotalMoney -= PlaceManager.main.units[unitSelectedNumber.selectedUnit].cost;
+            PlaceManager.main.units[placeManager.selectedUnit].amount++;
+            playerTotalMoney.playertotalMoney -= PlaceManager.main.units[placeManager.selectedUnit].cost;
             // Placement turn and crop index are stored so NextTurn can time expiry and pay the
             // right profit.
             startLife = turn.turn;
-            currentUnitSelected = unitSelectedNumber.selectedUnit;
-            longevity = PlaceManager.main.units[unitSelectedNumber.selectedUnit].longevity;
+            currentUnitSelected = placeManager.selectedUnit;
+            longevity = PlaceManager.main.units[placeManager.selectedUnit].longevity;
             EndScreen.main.totalCropsPlanted += 1;
         }
-        else if (unitSelectedNumber.selectedTrap != -1)
+        else if (placeManager.selectedTrap != -1)
         {
             if (unit != null)
             {
                 return;
             }
             //check if there is enough money to afford the selected trap
-            if (PlaceManager.main.traps[unitSelectedNumber.selectedTrap].cost > playerTotalMoney.playertotalMoney)
+            if (PlaceManager.main.traps[placeManager.selectedTrap].cost > playerTotalMoney.playertotalMoney)
             {
                 Debug.Log("Not enough money");
                 return;
             }
             Traps unitToBuy = PlaceManager.main.GetSelectedTrap();
             unit = Instantiate(unitToBuy.prefab, transform.position, Quaternion.identity);
-            PlaceManager.main.traps[unitSelectedNumber.selectedTrap].amount++;
-            playerTotalMoney.playertotalMoney -= PlaceManager.main.traps[unitSelectedNumber.selectedTrap].cost;
+            PlaceManager.main.traps[placeManager.selectedTrap].amount++;
+            playerTotalMoney.playertotalMoney -= PlaceManager.main.traps[placeManager.selectedTrap].cost;
             EndScreen.main.totalTrapsPlaced += 1;
         }
         else

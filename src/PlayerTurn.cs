@@ -9,7 +9,7 @@ public class PlayerTurn : MonoBehaviour
 {
     [SerializeField]
     private GameObject unitSelectmanager;
-    private PlaceManager unitSelectedNumber;  //Player Units
+    private PlaceManager placeManager;  //Player Units
 
     [SerializeField]
     private GameObject moneyManager;
@@ -19,7 +19,7 @@ public class PlayerTurn : MonoBehaviour
 
     private void Start()
     {
-        unitSelectedNumber = unitSelectmanager.GetComponent<PlaceManager>();  //gets player units
+        placeManager = unitSelectmanager.GetComponent<PlaceManager>();  //gets player units
 
         playerTotalMoney = moneyManager.GetComponent<MoneyManager>();    //gets player gold count
     }
