@@ -12,8 +12,8 @@ public class Place : MonoBehaviour
     PlaceManager placeManager;
 
     [SerializeField] GameObject moneyManager;
-    MoneyManager playerTotalMoney;
-    UIMoney moneyCount;
+    MoneyManager money;
+    UIMoney moneyUI;
 
 
     [SerializeField] GameObject turnManager;
@@ -26,9 +26,9 @@ public class Place : MonoBehaviour
     void Start()
     {
         placeManager = unitSelectmanager.GetComponent<PlaceManager>();
-        playerTotalMoney = moneyManager.GetComponent<MoneyManager>();
+        money = moneyManager.GetComponent<MoneyManager>();
         turn = turnManager.GetComponent<TurnManager>();
-        moneyCount = moneyManager.GetComponent<UIMoney>();
+        moneyUI = moneyManager.GetComponent<UIMoney>();
     }
 
     private void OnMouseDown()
@@ -56,7 +56,7 @@ public class Place : MonoBehaviour
                 return;
             }
             //check if there is enough money to afford the selected crop
-            if (PlaceManager.main.units[placeManager.selectedUnit].cost > playerTotalMoney.playertotalMoney)
+            if (PlaceManager.main.units[placeManager.selectedUnit].cost > money.playertotalMoney)
             {
                 Debug.Log("Not enough money");
                 return;
@@ -65,7 +65,7 @@ public class Place : MonoBehaviour
             // Crops sit 0.2 units above the plot centre; traps sit on it.
             unit = Instantiate(unitToBuy.prefab, new Vector3(transform.position.x, transform.position.y + .2f, 0), Quaternion.identity);
             PlaceManager.main.units[placeManager.selectedUnit].amount++;
-            playerTotalMoney.playertotalMoney -= PlaceManager.main.units[placeManager.selectedUnit].cost;
+            money.playertotalMoney -= PlaceManager.main.units[placeManager.selectedUnit].cost;
             // Placement turn and crop index are stored so NextTurn can time expiry and pay the
             // right profit.
             startLife = turn.turn;
@@ -80,7 +80,7 @@ public class Place : MonoBehaviour
                 return;
             }
             //check if there is enough money to afford the selected trap
-            if (PlaceManager.main.traps[placeManager.selectedTrap].cost > playerTotalMoney.playertotalMoney)
+            if (PlaceManager.main.traps[placeManager.selectedTrap].cost > money.playertotalMoney)
             {
                 Debug.Log("Not enough money");
                 return;
@@ -88,14 +88,14 @@ public class Place : MonoBehaviour
             Traps unitToBuy = PlaceManager.main.GetSelectedTrap();
             unit = Instantiate(unitToBuy.prefab, transform.position, Quaternion.identity);
             PlaceManager.main.traps[placeManager.selectedTrap].amount++;
-            playerTotalMoney.playertotalMoney -= PlaceManager.main.traps[placeManager.selectedTrap].cost;
+            money.playertotalMoney -= PlaceManager.main.traps[placeManager.selectedTrap].cost;
             EndScreen.main.totalTrapsPlaced += 1;
         }
         else
         {
             return;
         }
-        moneyCount.updateMoneyText();
+        moneyUI.updateMoneyText();
         PointController.main.UpdatePoints();
         // Reached only after a successful purchase, since every other path returns early.
         unitPlaced = 1;
@@ -124,13 +124,13 @@ public class Place : MonoBehaviour
             unitPlaced = 0;
         }
         //give money to player for each turn that the crop is alive
-        playerTotalMoney.playertotalMoney += PlaceManager.main.units[currentUnitSelected].profit;
+        money.playertotalMoney += PlaceManager.main.units[currentUnitSelected].profit;
 
         //player gets points for this also
         PointController.main.playerPoints += PlaceManager.main.units[currentUnitSelected].profit;
         EndScreen.main.totalMoneyEarned += PlaceManager.main.units[currentUnitSelected].profit;
         //update the player's text
-        moneyCount.updateMoneyText();
+        moneyUI.updateMoneyText();
         PointController.main.UpdatePoints();
     }
 

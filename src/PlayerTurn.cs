@@ -13,7 +13,7 @@ public class PlayerTurn : MonoBehaviour
 
     [SerializeField]
     private GameObject moneyManager;
-    private MoneyManager playerTotalMoney;  //Player gold count
+    private MoneyManager money;  //Player gold count
 
     private int longevity;
 
@@ -21,6 +21,6 @@ public class PlayerTurn : MonoBehaviour
     {
         placeManager = unitSelectmanager.GetComponent<PlaceManager>();  //gets player units
 
-        playerTotalMoney = moneyManager.GetComponent<MoneyManager>();    //gets player gold count
+        money = moneyManager.GetComponent<MoneyManager>();    //gets player gold count
     }
 }

@@ -12,13 +12,13 @@ public class TurnManager : MonoBehaviour
     [SerializeField] private GameObject endGamePrompt;
 	[SerializeField] private GameObject endGameScreen;
     [SerializeField] private GameObject moneyText;
-    private UIMoney moneyCount;
+    private UIMoney moneyUI;
     public int turn, currentGrid;
 
 	// Use this for initialization
 	void Start ()
     {
-        moneyCount = moneyText.GetComponent<UIMoney>();
+        moneyUI = moneyText.GetComponent<UIMoney>();
 		// Both end panels start hidden until the prompt is confirmed.
 		endGamePrompt.SetActive(false);
 		endGameScreen.SetActive(false);
@@ -31,7 +31,7 @@ public class TurnManager : MonoBehaviour
         if (turn < EnemyController.main.waves.Length)
         {   // counts turns until last wave
             turn += 1;
-            moneyCount.updateMoneyText();
+            moneyUI.updateMoneyText();
         }
 	}
     public void TurnEndCropDestroyer() {

@@ -10,16 +10,16 @@ public class UIMoney : MonoBehaviour
 
     [SerializeField] GameObject moneyManager;
 
-    MoneyManager playerTotalMoney;
+    MoneyManager money;
     // Start is called before the first frame update
     void Start()
     {
-        playerTotalMoney = moneyManager.GetComponent<MoneyManager>();
-        moneyText.SetText(playerTotalMoney.playertotalMoney.ToString());
+        money = moneyManager.GetComponent<MoneyManager>();
+        moneyText.SetText(money.playertotalMoney.ToString());
     }
 
     public void updateMoneyText()
     {
-        moneyText.SetText(playerTotalMoney.playertotalMoney.ToString());
+        moneyText.SetText(money.playertotalMoney.ToString());
     }
 }
