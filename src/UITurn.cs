@@ -10,17 +10,17 @@ public class UITurn : MonoBehaviour
 
     [SerializeField] GameObject turnManager;
 
-    TurnManager playerTurn;
+    TurnManager turn;
     // Start is called before the first frame update
     void Start()
     {
-        playerTurn = turnManager.GetComponent<TurnManager>();
-        turnText.SetText(playerTurn.turn.ToString());
+        turn = turnManager.GetComponent<TurnManager>();
+        turnText.SetText(turn.turn.ToString());
     }
 
     public void updateTurnText()
     {
-        playerTurn = turnManager.GetComponent<TurnManager>();
-        turnText.SetText(playerTurn.turn.ToString());
+        turn = turnManager.GetComponent<TurnManager>();
+        turnText.SetText(turn.turn.ToString());
     }
 }
